@@ -15,6 +15,8 @@ namespace IPR_1_VAR_11_Numbers
       object[] 
     ObjectCache;
     public static bool IsInitialized;
+    public static NumbSet x;
+    public static NumbSet y;
     
 public static void PrintSubSet(int j)
 {
@@ -98,6 +100,13 @@ public static void EnsureNumbSets()
   if (ReferenceEquals(y, null))
     y = new NumbSet();
 }
+
+public static void Main()
+{
+  InitializeModules();
+  EnsureNumbSets();
+  RunSubsetDemo();
+}
   }
 public class NumbersModuleAttribute : System.Attribute
   {
@@ -152,6 +161,7 @@ namespace IPR_1_VAR_11_Numbers
   public sealed partial class NumbSet : IEnumerable, IEnumerable<byte>
 {
   #pragma warning disable 660, 661
+  public byte[] NullBasedArray;
   
   public NumbSet()
   {
