@@ -11,9 +11,7 @@ namespace IPR_1_VAR_11_Numbers
     public static int ElementIndex;
     public static int ElementCount;
     public static int SubsetSize;
-    public static 
-      object[] 
-    ObjectCache;
+    public static object[] ObjectCache;
     public static bool IsInitialized;
     public static NumbSet x;
     public static NumbSet y;
@@ -26,11 +24,10 @@ public static void PrintSubSet(int j)
     if (j == ElementCount)
     {
       PABCSystem.PABCSystem.Writeln();
-      PABCSystem.PABCSystem.Write(((object)"   "));
-      var count = j;
-      for (var index = 1; index <= count; index += 1)
+      PABCSystem.PABCSystem.Write("   ");
+      for (var index = 1; index <= j; index += 1)
       {
-        PABCSystem.PABCSystem.Write(((object)y.NullBasedArray[index - 1]),((object)' '));
+        PABCSystem.PABCSystem.Write(y.NullBasedArray[index - 1], ' ');
       }
     }
   }
@@ -63,7 +60,7 @@ public static void RunSubsetDemo()
     if (ElementIndex == count)
       break;
   }
-  PABCSystem.PABCSystem.Write(((object)" Введите количество элементов: m = "));
+  PABCSystem.PABCSystem.Write(" Введите количество элементов: m = ");
   PABCSystem.PABCSystem.Read(ref ElementCount);
   // This discards the rest of the input line, so the final Readln waits for a new Enter and the
   // output stays on screen.
@@ -82,8 +79,8 @@ public static void InitializeModules()
     // This flag must be set before RunModule, because the run-mode setup and the exception handler
     // both read it.
     PABCSystem.PABCSystem.IsConsoleApplication = true;
-    PABCSystem.PABCSystem.__CONFIG__.Add("locale", ((object)"ru"));
-    PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", ((object)"ru-RU"));
+    PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+    PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
     PABCSystem_implementation______.PABCSystem_implementation______.ao();
     PABCExtensions_implementation______.PABCExtensions_implementation______.aq();
     __RunMode_implementation______.__RunMode_implementation______.RunModule();
@@ -191,7 +188,7 @@ namespace IPR_1_VAR_11_Numbers
     
   public IEnumerator GetEnumerator()
   {
-    return ((IEnumerable)NullBasedArray).GetEnumerator();
+    return NullBasedArray.GetEnumerator();
   }
   
   IEnumerator<byte> IEnumerable<byte>.GetEnumerator()
@@ -237,16 +234,14 @@ public static void RunModule()
 
 public static void __InitModule()
 {
-  bool isProgramNode = true;
   // This drops the "[RUNMODE]" marker, so ["[RUNMODE]","a"] becomes ["a"].
-  if (PABCSystem.PABCSystem.CommandLineArgs.Length > 0 && isProgramNode && PABCSystem.PABCSystem.CommandLineArgs[0] == "[RUNMODE]" && !PABCSystem.PABCSystem.ExecuteAssemlyIsDll())
+  if (PABCSystem.PABCSystem.CommandLineArgs.Length > 0 && PABCSystem.PABCSystem.CommandLineArgs[0] == "[RUNMODE]" && !PABCSystem.PABCSystem.ExecuteAssemlyIsDll())
   {
     AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(DbgExceptionHandler);
     if (PABCSystem.PABCSystem.IsConsoleApplication)
     Console.Title = PABCSystem.PABCSystem.ExtractFileName(PABCSystem.PABCSystem.GetEXEFileName());
     var args = new string[PABCSystem.PABCSystem.CommandLineArgs.Length - 1];
-    int last = PABCSystem.PABCSystem.CommandLineArgs.Length - 1;
-    for (var i = 1; i <= last; i += 1)
+    for (var i = 1; i < PABCSystem.PABCSystem.CommandLineArgs.Length; i += 1)
     {
       args[i - 1] = PABCSystem.PABCSystem.CommandLineArgs[i];
     }
@@ -279,9 +274,7 @@ namespace CRT_implementation______
   [CrtImplementation()]
 public class CRT_implementation______
   {
-    public static 
-      string 
-    BlankString;
+    public static string BlankString;
 
 public static void Initialize()
 {
@@ -290,8 +283,7 @@ public static void Initialize()
 
     public static bool RedirectIOUnitUsed()
 {
-  var t = System.Reflection.Assembly.GetExecutingAssembly().GetType("__RedirectIOMode.__RedirectIOMode");
-  return t != null;
+  return System.Reflection.Assembly.GetExecutingAssembly().GetType("__RedirectIOMode.__RedirectIOMode") != null;
 }
 
 public static void __InitModule()
