@@ -38,7 +38,7 @@ public static void SubSet(int k)
   // Include-or-skip recursion: element k is added to y, any subset of the wanted size is printed,
   // then k is removed and the recursion continues without it. For m = 2 it prints 10 subsets,
   // starting "1 2", "1 3", "1 4".
-  if (k <= 5)
+  if (k <= SetSize)
   {
     SubsetSize++;
     y.NullBasedArray[SubsetSize - 1] = x.NullBasedArray[k - 1];
@@ -52,7 +52,7 @@ public static void SubSet(int k)
 public static void RunSubsetDemo()
 {
   CRT.CRT.ClrScr();
-  int count = 5;
+  int count = SetSize;
   for (ElementIndex = 1; ElementIndex <= count; ElementIndex += 1)
   {
     x.NullBasedArray[ElementIndex - 1] = (byte)ElementIndex;
@@ -162,13 +162,13 @@ namespace IPR_1_VAR_11_Numbers
   
   public NumbSet()
   {
-    NullBasedArray = new byte[5];
+    NullBasedArray = new byte[IPR_1_VAR_11_Numbers.SetSize];
   }
   
   public NumbSet Clone()
   {
     var a = new NumbSet();
-    Array.Copy(NullBasedArray, a.NullBasedArray, 5);
+    Array.Copy(NullBasedArray, a.NullBasedArray, IPR_1_VAR_11_Numbers.SetSize);
     return a;
   }
   
@@ -201,7 +201,7 @@ namespace IPR_1_VAR_11_Numbers
   /// </summary>
   public static bool operator == (NumbSet a, NumbSet b)
   {
-    for (int i = 0;i < 5;i += 1)
+    for (int i = 0;i < IPR_1_VAR_11_Numbers.SetSize;i += 1)
     {
       if (a.NullBasedArray[i] != b.NullBasedArray[i])
       return false;
@@ -211,7 +211,7 @@ namespace IPR_1_VAR_11_Numbers
   
   public static bool operator != (NumbSet a, NumbSet b)
   {
-    for (int i = 0;i < 5;i += 1)
+    for (int i = 0;i < IPR_1_VAR_11_Numbers.SetSize;i += 1)
     {
       if (a.NullBasedArray[i] != b.NullBasedArray[i])
       return true;
