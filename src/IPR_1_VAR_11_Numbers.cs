@@ -81,8 +81,8 @@ public static void InitializeModules()
     PABCSystem.PABCSystem.IsConsoleApplication = true;
     PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
     PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-    PABCSystem_implementation______.PABCSystem_implementation______.ao();
-    PABCExtensions_implementation______.PABCExtensions_implementation______.aq();
+    PABCSystem_implementation______.PABCSystem_implementation______.Initialize();
+    PABCExtensions_implementation______.PABCExtensions_implementation______.Initialize();
     __RunMode_implementation______.__RunMode_implementation______.RunModule();
     CRT_implementation______.CRT_implementation______.Initialize();
   }

@@ -137,7 +137,7 @@ namespace PABCSystem_implementation______
 {
   public class PABCSystem_implementation______
   {
-    public static void ao()
+    public static void Initialize()
     {
       PABCSystem.PABCSystem.CurrentIOSystem = new PABCSystem.ConsoleIOSystem();
       var args = Environment.GetCommandLineArgs();
@@ -152,7 +152,7 @@ namespace PABCExtensions_implementation______
   public class PABCExtensions_implementation______
   {
     // The program uses nothing of the extensions module, so there is nothing to set up.
-    public static void aq()
+    public static void Initialize()
     {
     }
   }
